@@ -35,6 +35,7 @@ public class mainMenu : MonoBehaviour {
 		}
 	}
 	public void Play(){
+		loadingB=true;
 		Application.LoadLevel("gamePlay");
 		audioPlayer.playSound("button");
 	}	
