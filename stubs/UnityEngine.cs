@@ -35,9 +35,9 @@ namespace UnityEngine {
 			}
 			return k;
 		}
+		internal static MethodInfo method(Component c,string m)=>c.GetType().GetMethod(m,BindingFlags.Instance|BindingFlags.Public|BindingFlags.NonPublic);
 		internal static void call(Component c,string m,object a){
-			MethodInfo f=c.GetType().GetMethod(m,BindingFlags.Instance|BindingFlags.Public|BindingFlags.NonPublic);
-			if(f!=null)f.Invoke(c,a==null ? null : new[]{a});
+			method(c,m)?.Invoke(c,a==null ? null : new[]{a});
 		}
 	}
 
@@ -75,7 +75,7 @@ namespace UnityEngine {
 
 	public class MonoBehaviour : Component {
 		public void StartCoroutine(string m){
-			Engine.Routine r=new Engine.Routine{b=this, e=(IEnumerator)GetType().GetMethod(m,BindingFlags.Instance|BindingFlags.Public|BindingFlags.NonPublic).Invoke(this,null)};
+			Engine.Routine r=new Engine.Routine{b=this, e=(IEnumerator)method(this,m).Invoke(this,null)};
 			Engine.routines.Add(r);
 			Engine.step(r);
 		}
