@@ -16,6 +16,7 @@ public class gameOver : MonoBehaviour {
 		score=PlayerPrefs.GetInt("score");
 		hScore=PlayerPrefs.GetInt("hScore");
 		gems=PlayerPrefs.GetInt("gems");
+		xp=PlayerPrefs.GetFloat("xp");
 		sw=Screen.width;
 		sh=Screen.height;
 		// An interstitial shows on entering the results and again on going back to the menu.

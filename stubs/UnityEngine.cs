@@ -164,6 +164,7 @@ namespace UnityEngine {
 		internal static Dictionary<string,object> d=new Dictionary<string,object>();
 		public static bool HasKey(string k)=>d.ContainsKey(k);
 		public static int GetInt(string k)=>d.TryGetValue(k,out object v) ? (int)v : 0;
+		public static float GetFloat(string k)=>d.TryGetValue(k,out object v) ? (float)v : 0;
 		public static string GetString(string k)=>d.TryGetValue(k,out object v) ? (string)v : "";
 		public static void SetInt(string k,int v){ d[k]=v; }
 		public static void SetFloat(string k,float v){ d[k]=v; }

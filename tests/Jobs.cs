@@ -192,6 +192,7 @@ public class Jobs {
 
 	[Fact]
 	public void results(){
+		PlayerPrefs.SetFloat("xp",100);
 		string o=ride("wait 3","hit player car","click Results","wait 0.1","show");
 		int score=PlayerPrefs.GetInt("score");
 		Assert.InRange(score,30,40);
@@ -199,8 +200,9 @@ public class Jobs {
 		Assert.Equal(score,PlayerPrefs.GetInt("hScore"));
 		has(o,"scene gameOver\nad interstitial","box Coins: 1","box Score: "+score,"box High Score: "+score);
 		Assert.Equal(1,Time.timeScale);
-		// A lower score keeps the high score.
+		// A lower score keeps the high score; experience of 100 or more is reset on replay.
 		has(play("send gameOver PlayAgain","hit player car","click Results"),"scene gamePlay","scene gameOver");
+		Assert.Equal(0,PlayerPrefs.GetFloat("xp"));
 		Assert.Equal(0,PlayerPrefs.GetInt("score"));
 		Assert.Equal(score,PlayerPrefs.GetInt("hScore"));
 		has(play("send gameOver MainMenu"),"ad interstitial\nscene mainMenu");
