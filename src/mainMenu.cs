@@ -9,7 +9,7 @@ public class mainMenu : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		if(audioPlayer==null){
-			audioPlayer=GameObject.Find("AudioPlayer").GetComponent(typeof(AudioPlayer)) as AudioPlayer;
+			audioPlayer=GameObject.Find("AudioPlayer").GetComponent<AudioPlayer>();
 		}
 
 		Time.timeScale=1;
