@@ -4,7 +4,7 @@ public class collectCoin : MonoBehaviour {
 	GameObject player;
 	GameObject gm;
 	float distance;
-	bool far;
+	bool collected;
 	// Use this for initialization
 	void Awake () {
 		player=GameObject.Find("player");
@@ -13,10 +13,11 @@ public class collectCoin : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Pickup needs the player within 0.3 units; far stops a second count before destruction.
+		// Pickup needs the player within 0.3 units; collected stops a second count before
+		// destruction.
 		distance=Vector3.Distance(player.transform.position,transform.position);
-		if(distance<0.3f && !far){
-			far=true;
+		if(distance<0.3f && !collected){
+			collected=true;
 			gm.GetComponent<GM>().sendGem();
 			Destroy(gameObject);
 		}
