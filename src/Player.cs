@@ -15,8 +15,8 @@ public class Player : MonoBehaviour {
 	GameObject bodyInsClone;
 	public GameObject body;
 	Vector3 rotForSave;
-	bool cheat;
-	float cheatTime;
+	bool shielded;
+	float shieldTime;
 	public GameObject fireExp;
 	// Use this for initialization
 	void Start () {
@@ -32,7 +32,7 @@ public class Player : MonoBehaviour {
 	
 	/// <summary>
 	/// Revive: clears dead and pause, restores the pre-crash heading and starts a three second
-	/// shield via cheat and cheatTime.
+	/// shield via shielded and shieldTime.
 	/// </summary>
 	public void playerSaved(){
 		speed=15;
@@ -42,19 +42,19 @@ public class Player : MonoBehaviour {
 		GM.pause=false;
 		transform.eulerAngles=rotForSave;
 		audio.loop=true;
-		cheat=true;
+		shielded=true;
 		shield.SetActive(true);
 	}	
 	// Update is called once per frame
 	void Update () {
-		if(cheat){
+		if(shielded){
 			// Shield lasts just over 3 seconds of scaled time, then turns off.
-			if(cheatTime>3){
-				cheatTime=0;
-				cheat=false;
+			if(shieldTime>3){
+				shieldTime=0;
+				shielded=false;
 				shield.SetActive(false);
 			}else{
-				cheatTime+=Time.deltaTime;
+				shieldTime+=Time.deltaTime;
 			}
 		}
 		// Movement waits for the countdown to finish and stops while dead or paused.
@@ -111,7 +111,7 @@ public class Player : MonoBehaviour {
 	void OnCollisionEnter(Collision obj){
 		if(obj.gameObject.CompareTag("traffic")){
 			// While the shield is up after a revive, traffic hits are ignored.
-			if(!cheat){
+			if(!shielded){
 				rotForSave=transform.eulerAngles;
 				body.SetActive(false);
 				// The loose body copy is kept so playerSaved can destroy it on revive; rotForSave
