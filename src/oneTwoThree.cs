@@ -5,7 +5,7 @@ public class oneTwoThree : MonoBehaviour {
 	public static bool isGo=false;
 	public GUIText guiT;
 	public int time=0;
-	float fl=1;
+	float count=1;
 	// Use this for initialization
 	void Start () {
 		// isGo is static, so it is reset here for each new run.
@@ -18,8 +18,8 @@ public class oneTwoThree : MonoBehaviour {
 		// The count starts at 1 and shows rounded seconds; above 3 it shows "GO!", clears it half
 		// a second later and sets isGo.
 		if(!isGo){
-			fl+=Time.deltaTime;
-			time=Mathf.RoundToInt(fl);
+			count+=Time.deltaTime;
+			time=Mathf.RoundToInt(count);
 			guiT.text=time.ToString();
 			if(time>3){
 				guiT.text="GO!";
