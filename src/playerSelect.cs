@@ -1,10 +1,8 @@
 using UnityEngine;
 
 public class playerSelect : MonoBehaviour {
+	// Rider 1 sits at x 0 and rider 2 at x -13; the set slides over one second.
 	float pos1;
-	/// <summary>
-	/// Rider 1 sits at x 0 and rider 2 at x -13; the set slides over one second.
-	/// </summary>
 	float pos2=-13;
 	float pos3=-26;
 	int current=1;
