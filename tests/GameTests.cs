@@ -6,8 +6,8 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization=true)]
 
 // Each test starts the program as Main does, then types the example's commands.
-public class Jobs {
-	public Jobs(){
+public class GameTests {
+	public GameTests(){
 		Program.start();
 	}
 
